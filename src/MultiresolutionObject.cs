@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MultiresolutionObject : MonoBehaviour {
+	private GUITexture texture;
+
+	// Use this for initialization
+    void Start () {
+		texture = transform.GetComponent<GUITexture>();
+		texture.pixelInset = new Rect(Utils.getX(texture.pixelInset.x), Utils.getY(texture.pixelInset.y), Utils.getX(texture.pixelInset.width), Utils.getY(texture.pixelInset.height));
+	}
+}
