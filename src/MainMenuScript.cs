@@ -8,7 +8,7 @@ public class MainMenuScript : GSSNetworkHandlerDelegate , IinAppPurchaseEvents{
 
 
     public GameObject music;
-    GameObject removeAdsButton;
+    public GameObject removeAdsButton;
 	
 	public GameObject MainCamera;
 	public GameObject LevelCamera;
