@@ -153,5 +153,6 @@ public static class Scenes {
 		Add<GUITexture>("Logo").pixelInset = new Rect(10, 10, 100, 50);
 		Host.Find("Logo").AddComponent<MultiresolutionObject>();
 		Add<UnityAdsSample>("UnityAds");
+		Add<GamePauseScript>("Pause");
 	}
 }

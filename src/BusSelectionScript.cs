@@ -106,6 +106,7 @@ public class BusSelectionScript : MonoBehaviour, IinAppPurchaseEvents {
         
       GameObject.Find("MainMenuScript").gameObject.GetComponent<MainMenuScript>().enabled=true;
         GameObject.Find("MainMenuScript").gameObject.GetComponent<MainMenuScript>().SendMessage("moveCameraToLevel");
+        toMmove = false;
     }
 	
 	  void moveCameraToBus ( GameObject destination  )

@@ -44,6 +44,7 @@ public class Rotation : MonoBehaviour {
 			carScript = transform.GetComponent ("CarController") as CarController;
 			sty = Utils.getY (360);
 			stx = Utils.getX (20);
+			steeringRect = new Rect (stx, sty, Utils.getX (texture_steering.width), Utils.getY (texture_steering.height));
 
 		for (int i=0; i<Camera.allCameras.Length; i++) {
 		if (Camera.allCameras[i].name=="hcamera"){
@@ -53,13 +54,13 @@ public class Rotation : MonoBehaviour {
 	}
 	public void leftClick(){
 		isMouseUp=false;
-		total+=160;
+		total+=-160;
 		carScript.steer=total/carScript.divider;
 		print("2");
 	}
 	public void RightClick(){
 		print("1");
-		total+=-160;
+		total+=160;
 		carScript.steer=total/carScript.divider;
 	}
 	public void Idle(){
@@ -147,8 +148,19 @@ public class Rotation : MonoBehaviour {
 	void OnDrag(Vector2 touch)
 	{
 
-		angle2 = GetAngleOfLineBetweenTwoPoints(new Vector2(stx+steeringRect.width/2, Screen.height-sty-steeringRect.height/2), p1);
-		
+		angle2 = GetAngleOfLineBetweenTwoPoints(new Vector2(stx+steeringRect.width/2, Screen.height-sty-steeringRect.height/2), touch);
+		// The angle swept since the last point, kept within -180..180; a clockwise drag turns right.
+		float swept = angle1 - angle2;
+		if(swept > 180)
+		{
+			swept -= 360;
+		}
+		if(swept < -180)
+		{
+			swept += 360;
+		}
+		total += swept;
+
 		if(total > 270)
 		{
 			total = 270;
