@@ -2,7 +2,6 @@
 // runs frames and takes typed commands from standard input, printing the log as it goes.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -34,7 +33,7 @@ for (string line; (line = Console.ReadLine()) != null && line.Trim() != "quit";)
 			Console.WriteLine(o == null ? "no " + rest : $"{o.name}: active {o.activeInHierarchy}, position {o.transform.position}, rotation {o.transform.localEulerAngles}, scale {o.transform.localScale}" +
 				(o.GetComponent<Text>() != null ? ", text \"" + o.GetComponent<Text>().text + "\"" : ""));
 			break;
-		case "pref": Console.WriteLine(words[1] + " = " + (Host.prefs.TryGetValue(rest, out var v) ? v : "(none)")); break;
+		case "pref": Console.WriteLine(rest + " = " + (Host.prefs.TryGetValue(rest, out var v) ? v : "(none)")); break;
 		case "gui": foreach (var d in Host.drawn) Console.WriteLine($"{d.texture?.name} at {d.rect} turned {d.rotation:0.#}"); break;
 		default: Console.WriteLine("unknown command: " + words[0]); break;
 	}
