@@ -22,6 +22,18 @@ public class GameTests {
 	static void Click(string name, string method, object arg = null) => Find(name).SendMessage(method, arg);
 	static int Count(string line) => Host.log.Count(l => l == line);
 	static float Distance(string a, string b) => (Find(a).transform.position - Find(b).transform.position).magnitude;
+	static void Show(string dialog) {
+		Find(dialog).SetActive(true);
+		Host.Frame();
+	}
+
+	static void AssertLoadsThroughLoading(int level) {
+		Host.Frame();
+		Assert.Equal(4, Application.loadedLevel);
+		Host.Frame();
+		Assert.Equal(level, Application.loadedLevel);
+	}
+
 	static float Steer => Get<CarController>("Bus").steer;
 
 	static void Mouse(float x, float y, bool down, bool held) {
@@ -156,10 +168,7 @@ public class GameTests {
 		var dialogs = Find("ObjectiveDialogs").transform;
 		Assert.Equal(new[] { 3 }, Enumerable.Range(0, 10).Where(i => dialogs.GetChild(i).gameObject.activeInHierarchy));
 		Click("Objective", "StartButtonClick");
-		Host.Frame();
-		Assert.Equal(4, Application.loadedLevel);
-		Host.Frame();
-		Assert.Equal(8, Application.loadedLevel);
+		AssertLoadsThroughLoading(8);
 	}
 
 	[Fact]
@@ -177,34 +186,26 @@ public class GameTests {
 		Host.Frames(10);
 		Click("Bus", "Pause", true);
 		Assert.True(Steer > 0);
-		Find("GameComplete").SetActive(true);
-		Host.Frame();
+		Show("GameComplete");
 		Assert.Equal(new[] { 2, 1000 }, new[] { PlayerPrefs.GetInt("Levels Unlocked"), PlayerPrefs.GetInt("XP") });
 		Assert.Equal(0, Steer);
 		Click("GameComplete", "RestartButtonClick");
 		Host.Frames(2);
 		Assert.Equal(5, Application.loadedLevel);
 		Assert.False(Find("GameComplete").activeInHierarchy);
-		Find("GameComplete").SetActive(true);
-		Host.Frame();
+		Show("GameComplete");
 		Click("GameComplete", "NextButtonClick");
-		Host.Frame();
-		Assert.Equal(new[] { 2, 4 }, new[] { PlayerPrefs.GetInt("Selected Level"), Application.loadedLevel });
-		Host.Frame();
-		Assert.Equal(5, Application.loadedLevel);
+		Assert.Equal(2, PlayerPrefs.GetInt("Selected Level"));
+		AssertLoadsThroughLoading(5);
 		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
 	public void LevelFailedGoesToTheMainMenuThroughLoading() {
 		Load("Level1");
-		Find("GameFail").SetActive(true);
-		Host.Frame();
+		Show("GameFail");
 		Click("GameFail", "MainMenuButtonClick");
-		Host.Frame();
-		Assert.Equal(4, Application.loadedLevel);
-		Host.Frame();
-		Assert.Equal(0, Application.loadedLevel);
+		AssertLoadsThroughLoading(0);
 	}
 
 	[Fact]
@@ -307,8 +308,7 @@ public class GameTests {
 	public void NextPicksTheSceneOfTheNextLevel(int level, string scene) {
 		PlayerPrefs.SetInt("Selected Level", level);
 		Load("Level1");
-		Find("GameComplete").SetActive(true);
-		Host.Frame();
+		Show("GameComplete");
 		Click("GameComplete", "NextButtonClick");
 		Assert.Equal(scene, GameConstants.sceneToLoad);
 	}
@@ -318,8 +318,7 @@ public class GameTests {
 		PlayerPrefs.SetInt("Selected Level", 10);
 		PlayerPrefs.SetInt("Levels Unlocked", 10);
 		Load("Level1");
-		Find("GameComplete").SetActive(true);
-		Host.Frame();
+		Show("GameComplete");
 		Assert.Equal(10, PlayerPrefs.GetInt("Levels Unlocked"));
 		Click("GameComplete", "NextButtonClick");
 		Assert.Equal(10, PlayerPrefs.GetInt("Selected Level"));
