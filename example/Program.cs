@@ -104,7 +104,7 @@ public static class Scenes {
 
 		var levelSelect = Make("CanvasLevelSelect");
 		var levels = Make("Levels", levelSelect);
-		for (int i = 1; i <= 10; i++) Make("Lock", Make("Level" + i, levels));
+		for (int i = 1; i <= 10; i++) Make("Lock" + i, Make("Level" + i, levels));
 		levelSelect.AddComponent<LevelSelectionScript>().watchAdsButton = Make("WatchAds", levelSelect);
 	}
 

@@ -41,6 +41,7 @@ public class GameCompleteScript : MonoBehaviour {
         else
 		{
             Application.LoadLevel("LevelSelectionScene");
+            return;
 		}
 		//Log Events
 		GssAdSdk.MelrovikAds.logScreen("Next Level Button Click");

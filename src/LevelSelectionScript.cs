@@ -50,7 +50,7 @@ public class LevelSelectionScript : MonoBehaviour {
 		
 		Transform levels = transform.FindChild("Levels");
 		
-		for(int i=1; i<5; i++) {
+		for(int i=1; i<10; i++) {
 			if(i < totalUnlockedLevels) {
 				Transform levelItem = levels.GetChild(i);
 				levelItem.GetChild(0).gameObject.SetActive(false);

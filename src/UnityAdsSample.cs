@@ -19,6 +19,7 @@ public class UnityAdsSample : MonoBehaviour
   // Function called on button press to play ad
   public void ShowUnityVideo()
   {
+    StopAllCoroutines();
     StartCoroutine(ShowAdWhenReady());
   }
 
@@ -27,7 +28,7 @@ public class UnityAdsSample : MonoBehaviour
     // Wait until a video ad is available to be shown
     while (!Advertisement.isReady())
     {
-      // Checks once per frame; each button press starts its own wait.
+      // Checks once per frame; a new button press replaces the earlier wait.
       yield return null;
     }
     Advertisement.Show(); // by default, will show rewarded video if available

@@ -96,6 +96,8 @@ namespace UnityEngine {
 			if (routine.MoveNext()) Host.coroutines.Add((this, routine));
 		}
 
+		public void StopAllCoroutines() => Host.coroutines.RemoveAll(c => c.owner == this);
+
 		public void InvokeRepeating(string method, float delay, float rate) => Host.invokes.Add((this, method, Host.time + delay, rate));
 		public void CancelInvoke(string method) => Host.invokes.RemoveAll(i => i.owner == this && i.method == method);
 	}

@@ -158,6 +158,9 @@ public class GameTests {
 		Assert.NotNull(Find("BgSound"));
 		Host.Frames(40);
 		Assert.Null(Find("AutoFade"));
+		PlayerPrefs.SetInt("Levels Unlocked", 7);
+		Load("LevelSelectionScene");
+		Assert.Equal(new[] { 7, 8, 9 }, Enumerable.Range(1, 9).Where(i => Find("Levels").transform.GetChild(i).GetChild(0).gameObject.activeInHierarchy));
 	}
 
 	[Fact]
@@ -322,6 +325,8 @@ public class GameTests {
 		Assert.Equal(10, PlayerPrefs.GetInt("Levels Unlocked"));
 		Click("GameComplete", "NextButtonClick");
 		Assert.Equal(10, PlayerPrefs.GetInt("Selected Level"));
+		Host.Frame();
+		Assert.Equal(2, Application.loadedLevel);
 	}
 
 	[Fact]
