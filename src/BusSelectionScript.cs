@@ -101,17 +101,17 @@ public class BusSelectionScript : MonoBehaviour, IinAppPurchaseEvents {
     }
     public void SelectBus() {
         //Reset Game Data
-        PlayerPrefs.SetInt("PackSelected", int.Parse(selectedBusNum.ToString()));
+        PlayerPrefs.SetInt("PackSelected", selectedBusNum);
         
         
-      GameObject.Find("MainMenuScript").gameObject.GetComponent<MainMenuScript>().enabled=true;
-        GameObject.Find("MainMenuScript").gameObject.GetComponent<MainMenuScript>().SendMessage("moveCameraToLevel");
+      GameObject.Find("MainMenuScript").GetComponent<MainMenuScript>().enabled=true;
+        GameObject.Find("MainMenuScript").GetComponent<MainMenuScript>().SendMessage("moveCameraToLevel");
         toMmove = false;
     }
 	
 	  void moveCameraToBus ( GameObject destination  )
     {
-GameObject.Find("MainMenuScript").gameObject.GetComponent<MainMenuScript>().enabled=false;
+GameObject.Find("MainMenuScript").GetComponent<MainMenuScript>().enabled=false;
         GameObject cam = GameObject.Find("Main Camera");
         Quaternion toRotation = Quaternion.LookRotation(destination.transform.position - cam.transform.position);
         cam.transform.rotation = Quaternion.Slerp(cam.transform.rotation, toRotation, 5 * Time.deltaTime);
@@ -141,8 +141,8 @@ GameObject.Find("MainMenuScript").gameObject.GetComponent<MainMenuScript>().enab
     {
 
        
-        GameObject.Find("MainMenuScript").gameObject.GetComponent<MainMenuScript>().enabled = true;
-       GameObject.Find("MainMenuScript").gameObject.GetComponent<MainMenuScript>().SendMessage("moveCameraToMain");
+        GameObject.Find("MainMenuScript").GetComponent<MainMenuScript>().enabled = true;
+       GameObject.Find("MainMenuScript").GetComponent<MainMenuScript>().SendMessage("moveCameraToMain");
         toMmove = false;
 
       

@@ -83,7 +83,7 @@ public class LevelSelectionScript : MonoBehaviour {
     }
 
     public void BackButtonClick() {
-		GameObject.Find("MainMenuScript").gameObject.GetComponent<MainMenuScript>().SendMessage("moveCameraToTrucks");
+		GameObject.Find("MainMenuScript").GetComponent<MainMenuScript>().SendMessage("moveCameraToTrucks");
         
 	
 

@@ -217,9 +217,9 @@ public class Rotation : MonoBehaviour {
 				total = -270;
 			}
 
-			GUI.color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)150);
+			GUI.color = new Color32 (255, 255, 255, 150);
 			GUI.depth = 2;
-			GUI.color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)255);
+			GUI.color = new Color32 (255, 255, 255, 255);
 			GUIUtility.RotateAroundPivot(total, new Vector2(stx+steeringRect.width/2, sty+steeringRect.height/2));
 			if (stopsteer) {
 				GUI.DrawTexture (steeringRect, texture_steering);
