@@ -20,7 +20,7 @@ public class Rotation : MonoBehaviour {
 	float prevtotal;
 	bool isClockwise;
 	bool isPaused;
-	int Platform;
+	RuntimePlatform platform;
 	RaycastHit hit;
 	RaycastHit hit2;
 	int steeringTouchPoint;
@@ -40,7 +40,7 @@ public class Rotation : MonoBehaviour {
 		steeringRect2 = new Rect (0, sty - 20, Utils.getX (texture_steering.width + 60), Utils.getY (texture_steering.height + 140));
 			
 
-		Platform=(int)Application.platform;
+		platform=Application.platform;
 			carScript = transform.GetComponent ("CarController") as CarController;
 			sty = Utils.getY (360);
 			stx = Utils.getX (20);
@@ -74,9 +74,9 @@ public class Rotation : MonoBehaviour {
 			Ray ray;
 			int touchCount = Input.touchCount;
 			ray=hcamera.ScreenPointToRay(Input.mousePosition);
-			// Only these two platform values use keyboard and mouse. Every other platform takes
-			// the touch branch.
-			if (Platform == 0 || Platform==7) {
+			// Only the two editors use keyboard and mouse. Every other platform takes the touch
+			// branch.
+			if (platform == RuntimePlatform.OSXEditor || platform==RuntimePlatform.WindowsEditor) {
 				if (Input.GetAxis ("Horizontal") > 0) {
 					isMouseUp = false; 
 					// The axis runs from -1 to 1, so the wheel turns at most 8 degrees per frame.
