@@ -47,17 +47,17 @@ public class GameCompleteScript : MonoBehaviour {
 		GssAdSdk.MelrovikAds.logScreen("Next Level Button Click");
         
         print("selected level name from next ??" + PlayerPrefs.GetInt("Selected Level"));
-        int  namer = PlayerPrefs.GetInt("Selected Level");
-        namer--;
-        if (namer == 1)
+        int  completedLevel = PlayerPrefs.GetInt("Selected Level");
+        completedLevel--;
+        if (completedLevel == 1)
         {
             GameConstants.sceneToLoad = "Level1";
         }
-        else if (namer == 2)
+        else if (completedLevel == 2)
         {
             GameConstants.sceneToLoad = "Level6";
         }
-        else if (namer == 3)
+        else if (completedLevel == 3)
         {
             GameConstants.sceneToLoad = "Level9";
         
