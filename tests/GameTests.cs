@@ -5,7 +5,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job, through the scenes the example builds, then the rules the jobs rest on.
+// One test for each thing the game does, through the scenes the example builds, then the rules
+// those rest on.
 public class GameTests {
 	public GameTests() {
 		Host.Reset();
